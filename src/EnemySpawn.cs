@@ -94,6 +94,7 @@ public class EnemySpawn : MonoBehaviour
 		enemy = data.gameObject;
 
 		GameObject g=Instantiate (enemy) as GameObject;
+		g.transform.position = posSpawn;
 
 		Enemy enemyComponent = (Enemy)g.GetComponent<Enemy> ();
 

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class NuclearGUIController : MonoBehaviour
+{
+	// Rockets bought.
+	public static int number;
+}

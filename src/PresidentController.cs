@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PresidentController : MonoBehaviour
+{
+	public static bool isDead;
+}

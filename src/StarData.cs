@@ -1,0 +1,6 @@
+[System.Serializable]
+public class StarData
+{
+	// Three ascending score thresholds.
+	public int[] star;
+}

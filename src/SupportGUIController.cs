@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SupportGUIController : MonoBehaviour
+{
+	// Supports bought.
+	public static int number;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UpgradeManager : MonoBehaviour
+{
+	// The chosen character's data.
+	public static PlayerData character;
+}
