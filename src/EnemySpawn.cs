@@ -31,7 +31,7 @@ public class EnemySpawn : MonoBehaviour
 		for (int i = 0; i < ammount; i++)
 		{
 			ListEnemy(type);
-			enemyType.transform.position = posSpawn;
+			enemy.transform.position = posSpawn;
 			yield return new WaitForSeconds(delay);
 		}
 	}
@@ -89,12 +89,9 @@ public class EnemySpawn : MonoBehaviour
 
 		EnemyInfoData data = enemiesData.enemies [type];
 
-		// The chosen prefab is kept in the static enemy field, which other callers read as the
-		// last spawned type.
-		enemy = data.gameObject;
-
-		GameObject g=Instantiate (enemy) as GameObject;
-		g.transform.position = posSpawn;
+		// The new enemy is kept in the static enemy field, where the callers place it at posSpawn.
+		GameObject g=Instantiate (data.gameObject) as GameObject;
+		enemy = g;
 
 		Enemy enemyComponent = (Enemy)g.GetComponent<Enemy> ();
 

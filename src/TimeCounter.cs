@@ -296,9 +296,9 @@ public class TimeCounter : MonoBehaviour {
 			}
 		}
 		
-		// From 90 s on, this check runs every frame. Levels 3 and 7 are won with at least half
-		// health: 100 of 200 wins.
-		if (startTime >=  (90.0f)) {
+		// At 90 s, while still playing, this check ends the level once. Levels 3 and 7 are won
+		// with at least half health: 100 of 200 wins.
+		if ((startTime >=  (90.0f)) && (GameState.instance.gameState == State.Playing)) {
 			if(
 				(LevelManager.currentLevel == 3)||
 				(LevelManager.currentLevel == 7)){

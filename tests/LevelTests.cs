@@ -107,6 +107,7 @@ public class LevelTests
 		Run(58.7f);
 		var planes = seen.Where(s => s.name.StartsWith("Plane")).ToList();
 		Assert.All(planes, s => Assert.Equal(s.posSpawn, s.position));
+		Assert.All(scene.levels.GetEnemyData().enemies, e => Assert.Equal(new Vector3(), e.gameObject.transform.position));
 		float[] singles = { 2, 6, 10, 14, 18, 22, 26, 30, 34, 38, 42, 50, 54, 58 };
 		foreach (float t in singles)
 		{
@@ -294,6 +295,12 @@ public class LevelTests
 		ScoreManager.numberLc = campaign.bunkers;
 		ScoreManager.numberPlane = campaign.planes - planesShort;
 		Run(5.2f);
+		Assert.Equal(expected, state);
+		// The end stays once decided, though the health or the kills turn round afterwards.
+		bool won = expected == State.Victory;
+		scene.player.healthy = won ? 1 : 200;
+		ScoreManager.numberPlane = won ? 0 : campaign.planes;
+		Run(0.1f);
 		Assert.Equal(expected, state);
 	}
 }
