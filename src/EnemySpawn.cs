@@ -56,7 +56,7 @@ public class EnemySpawn : MonoBehaviour
 	public void SpawnEnemyItem()
 	{
 		SelectAirLine.GetComponent<PathController>().getPathAirLine();
-		GameObject gameobject = Instantiate (enemyItem) as GameObject;
+		GameObject gameobject = Instantiate (enemyItem);
 
 		gameobject.GetComponent<Enemy>().speed = 2.0f;
 		gameobject.transform.position = posSpawn;
@@ -90,10 +90,9 @@ public class EnemySpawn : MonoBehaviour
 		EnemyInfoData data = enemiesData.enemies [type];
 
 		// The new enemy is kept in the static enemy field, where the callers place it at posSpawn.
-		GameObject g=Instantiate (data.gameObject) as GameObject;
-		enemy = g;
+		enemy = Instantiate (data.gameObject);
 
-		Enemy enemyComponent = (Enemy)g.GetComponent<Enemy> ();
+		Enemy enemyComponent = enemy.GetComponent<Enemy> ();
 
 		enemyComponent.speed = data.speed;
 		enemyComponent.healthy = data.healthy;
