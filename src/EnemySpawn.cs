@@ -56,10 +56,10 @@ public class EnemySpawn : MonoBehaviour
 	public void SpawnEnemyItem()
 	{
 		SelectAirLine.GetComponent<PathController>().getPathAirLine();
-		GameObject gameobject = Instantiate (enemyItem);
+		GameObject item = Instantiate (enemyItem);
 
-		gameobject.GetComponent<Enemy>().speed = 2.0f;
-		gameobject.transform.position = posSpawn;
+		item.GetComponent<Enemy>().speed = 2.0f;
+		item.transform.position = posSpawn;
 	}
 
 	public void StartSpawnEnemyitem()
