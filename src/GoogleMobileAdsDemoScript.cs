@@ -56,9 +56,6 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void RequestBanner()
     {
-
-        string adUnitId= "YOUR_BANNER_AD_UNIT_ID";
-
         // Destroys the old banner before replacing it so only one native view exists.
         if (bannerView != null)
         {
@@ -82,9 +79,6 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void RequestInterstitial()
     {
-
-        string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-
         // Clean up interstitial before using it
         if (interstitial != null)
         {
