@@ -128,7 +128,7 @@ public class LevelTests
 	public void PathsDrawFromTheLevelsRange()
 	{
 		Load("Seal Island", 1);
-		Run(0.02f);
+		Run(SceneRunner.step);
 		int[] ranges = { 8, 12, 15, 18 };
 		for (int level = 1; level <= 4; level++)
 		{
@@ -152,14 +152,14 @@ public class LevelTests
 		Attributes.number_hp_char_2 = 1;
 		Attributes.number_time_bullet_char_2 = 0;
 		Load("Seal Island", 1, "Char2");
-		Run(0.02f);
+		Run(SceneRunner.step);
 		Assert.Equal(10, scene.player.dam);
 		Assert.Equal(300, scene.player.maxhealthy);
 		Assert.Equal(300, scene.player.healthy);
 		Assert.Equal(0.25f, scene.player.shotDelay);
 
 		Load("Seal Island", 1, "Char9");
-		Run(0.02f);
+		Run(SceneRunner.step);
 		Assert.Equal(1, scene.player.dam);
 		Assert.Equal(100, scene.player.maxhealthy);
 		Assert.Equal(0.5f, scene.player.shotDelay);
@@ -172,7 +172,7 @@ public class LevelTests
 		Attributes.money = 12345;
 		Run(0.1f);
 		scene.player.healthy = 50;
-		Run(0.02f);
+		Run(SceneRunner.step);
 		Assert.Equal(0.25f, scene.gui.health.fillAmount);
 		Assert.Equal("12,345", scene.gui.textCurrentMoney.text);
 	}
@@ -210,7 +210,7 @@ public class LevelTests
 	public void InterstitialIsRequestedAtTheStartAndAgainAtTheEnd()
 	{
 		Load("Seal Island", 1);
-		Run(0.02f);
+		Run(SceneRunner.step);
 		InterstitialAd first = scene.ads.interstitial;
 		Assert.NotNull(first);
 		scene.player.healthy = 0;
@@ -224,7 +224,7 @@ public class LevelTests
 	public void MusicChangesWhenTheBossComes()
 	{
 		Load("Seal Island", 8);
-		Run(0.02f);
+		Run(SceneRunner.step);
 		Assert.Equal("Level", scene.sound.audioSource.clip.name);
 		Run(90.1f);
 		Assert.Equal("Boss", scene.sound.audioSource.clip.name);
@@ -234,7 +234,7 @@ public class LevelTests
 	public void EffectsRemoveThemselves()
 	{
 		Load("Seal Island", 1);
-		Run(0.02f);
+		Run(SceneRunner.step);
 		new GameObject("Explosion").AddComponent<Explosion>().timeDes = 1;
 		SomethingDie die = new GameObject("Die").AddComponent<SomethingDie>();
 		die.speed = 0.1f;
