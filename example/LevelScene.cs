@@ -86,12 +86,12 @@ public class LevelScene
 			s.paths.pathList[i].AddComponent<iTweenPath>().nodes = new[] { new Vector3(i - 9, 10), new Vector3(i - 9, 0), new Vector3(9 - i, -10) };
 		}
 
-		GameObject spawnn = Spawner("Spawn", "Tank");
-		EnemySpawn spawn = spawnn.AddComponent<EnemySpawn>();
+		GameObject spawner = Spawner("Spawn", "Tank");
+		EnemySpawn spawn = spawner.AddComponent<EnemySpawn>();
 		spawn.enemyLevelManger = levelManager;
 		spawn.enemyItem = Prefab<Enemy>("ItemPlane");
 		spawn.SelectAirLine = pathController;
-		spawnn.AddComponent<EnemyBoatController>().enemyBoat = Prefab<Enemy>("Boat");
+		spawner.AddComponent<EnemyBoatController>().enemyBoat = Prefab<Enemy>("Boat");
 
 		GameObject gui = new GameObject("GUI");
 		s.gui = gui.AddComponent<GUIController>();
@@ -109,7 +109,7 @@ public class LevelScene
 		s.timeCounter.PopupResult = new GameObject("PopupResult");
 		s.timeCounter.PopupResult.SetActive(false);
 		s.timeCounter.shop = new GameObject("Shop");
-		s.timeCounter.spawnn = spawnn;
+		s.timeCounter.spawnn = spawner;
 		s.timeCounter.tank = Spawner("TankSpawn", "Tank");
 		s.timeCounter.loCot = Spawner("BunkerSpawn", "Bunker");
 		s.timeCounter.phao = Spawner("ArtillerySpawn", "Artillery");
