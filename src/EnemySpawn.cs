@@ -20,7 +20,7 @@ public class EnemySpawn : MonoBehaviour
 		StartCoroutine(CreateEnemyGroupCoroutine(enemyType, path, ammount, 0.7f));
 	}
 
-	IEnumerator CreateEnemyGroupCoroutine(GameObject enemyType, Vector3[] path1, int ammount, float delay)
+	IEnumerator CreateEnemyGroupCoroutine(GameObject enemyType, Vector3[] path, int ammount, float delay)
 	{
 		// getPathAirLine sets the static posSpawn once per group, so every member of the group
 		// starts from the same point.
